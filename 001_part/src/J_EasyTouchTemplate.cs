@@ -1,0 +1,13 @@
+using UnityEngine;
+
+[System.Serializable]
+public class J_EasyTouchTemplate : MonoBehaviour
+{
+
+	/// <summary>
+	/// Unity does not call Main by itself; it stays empty here.
+	/// </summary>
+	public virtual void Main ()
+	{
+	}
+}
