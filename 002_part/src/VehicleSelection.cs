@@ -61,7 +61,7 @@ public class VehicleSelection : MonoBehaviour
 						} else {
 								BuyMsg.text = "You can not buy this Dragon";
 						}
-				} else if (PlayerPrefs.GetInt ("dragon") == 2 && PlayerPrefs.GetInt ("TruckBuyStatus") != 2) {
+				} else if (PlayerPrefs.GetInt ("dragon") == 2 && PlayerPrefs.GetInt ("TruckBuyStatus2") != 2) {
 						if (PlayerPrefs.GetInt ("PocketMoney") >= priceorange) {
 
 							Debug.Log ("select orange truck");
