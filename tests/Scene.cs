@@ -31,6 +31,39 @@ public abstract class Scene : IDisposable
 		Player.Frame ();
 	}
 
+	/// <summary>A level's main camera with GameDialogs and TimeController, wired as the level scenes
+	/// wire them; three dragons with their buttons.</summary>
+	protected static GameDialogs LevelCamera (int level)
+	{
+		Load (level);
+		GameObject camera = Go ("Main Camera", tag: "MainCamera");
+		camera.AddComponent<Camera> ();
+		camera.AddComponent<AudioSource> ();
+		var d = camera.AddComponent<GameDialogs> ();
+		foreach (string name in new[] { "success", "failed", "timesup", "gameover", "paused", "missiondialog", "allBG", "health", "timebg", "CAMERA", "joy_stick" })
+			typeof (GameDialogs).GetField (name).SetValue (d, Go (name, false));
+		d.btn_Paused = Go ("pause");
+		d.btn_Paused.AddComponent<BoxCollider> ().size = new Vector3 (40, 40, 1);
+		d.btn_Paused.transform.position = new Vector3 (760, 440, 10);
+		d.button = new[] { Go ("button0", false), Go ("button1", false), Go ("button2", false) };
+		d.dragons = new GameObject[3];
+		for (int i = 0; i < 3; i++) {
+			d.dragons[i] = Go ("dragon" + i);
+			d.dragons[i].AddComponent<Animation> ();
+			d.dragons[i].AddComponent<FireTry> ().enabled = false;
+		}
+		d.stars = Add<TextMesh> ("stars");
+		d.instruction = Add<TextMesh> ("instruction", false);
+		d.hit_points = Add<UnityEngine.UI.Text> ("hit_points", false);
+		var timer = camera.AddComponent<TimeController> ();
+		timer.timeTM = Add<TextMesh> ("time");
+		timer.timeRecorded1 = Add<TextMesh> ("timeRecorded", false);
+		timer.cam = camera.GetComponent<Camera> ();
+		timer.buttonPaused = d.btn_Paused;
+		Player.Frame ();
+		return d;
+	}
+
 	/// <summary>A click at a screen point: pressed for one frame, then released.</summary>
 	protected static void Click (float x, float y)
 	{
