@@ -207,7 +207,6 @@ public class MenuTests : Scene
 	[Fact]
 	public void FirstForeverSurvivesLoadsAndLaterCopiesGo ()
 	{
-		Forever.newf = null;
 		var first = Add<Forever> ("forever");
 		Load (1);
 		var second = Add<Forever> ("forever");

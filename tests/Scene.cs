@@ -12,7 +12,13 @@ public abstract class Scene : IDisposable
 	{
 		Player.Reset ();
 		Application.scenes = new[] { "Main", "Dragons", "Select_mode", "LevelSelection", "Level1", "Level2", "Level3", "Level4", "Level5", "Survival" };
+		// The game's static flags start cleared in a new process.
+		distance.check = distance2.check1 = distance3.check3 = distance4.check1 = false;
+		distance_helicopter.d = distance_helicopter.c = false;
+		Forever.newf = null;
 	}
+
+	protected static Collider Col (string name, string tag = "Untagged") { return Go (name, tag: tag).AddComponent<BoxCollider> (); }
 
 	public void Dispose () { Player.Reset (); }
 
@@ -42,7 +48,7 @@ public abstract class Scene : IDisposable
 		var d = camera.AddComponent<GameDialogs> ();
 		foreach (string name in new[] { "success", "failed", "timesup", "gameover", "paused", "missiondialog", "allBG", "health", "timebg", "CAMERA", "joy_stick" })
 			typeof (GameDialogs).GetField (name).SetValue (d, Go (name, false));
-		d.btn_Paused = Go ("pause");
+		d.btn_Paused = Go ("btn_pause");
 		d.btn_Paused.AddComponent<BoxCollider> ().size = new Vector3 (40, 40, 1);
 		d.btn_Paused.transform.position = new Vector3 (760, 440, 10);
 		d.button = new[] { Go ("button0", false), Go ("button1", false), Go ("button2", false) };
