@@ -24,7 +24,6 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public string name;
 		public float length;
 	}
 
@@ -35,7 +34,7 @@ namespace UnityEngine
 
 		public AnimationState this[string name] {
 			get {
-				if (!states.TryGetValue (name, out AnimationState s)) states[name] = s = new AnimationState { name = name };
+				if (!states.TryGetValue (name, out AnimationState s)) states[name] = s = new AnimationState ();
 				return s;
 			}
 		}
@@ -58,17 +57,12 @@ namespace UnityEngine
 		public string text;
 	}
 
-	public class Texture : Object
+	public class Texture2D : Object
 	{
 		public int width, height;
 	}
 
-	public class Texture2D : Texture { }
-
-	public class Sprite : Object
-	{
-		public Texture2D texture;
-	}
+	public class Sprite : Object { }
 
 	public class Renderer : Component
 	{
@@ -84,7 +78,7 @@ namespace UnityEngine
 	{
 		public static Color color;
 		public static int depth;
-		public static void DrawTexture (Rect position, Texture image) { }
+		public static void DrawTexture (Rect position, Texture2D image) { }
 	}
 
 	public static class GUIUtility

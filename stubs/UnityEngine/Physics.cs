@@ -5,39 +5,27 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	[Flags]
-	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
 
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;
-		public float mass = 1f;
 		public Vector3 velocity;
 		public RigidbodyConstraints constraints;
 
-		public void AddForce (Vector3 force, ForceMode mode = ForceMode.Force)
-		{
-			if (mode == ForceMode.Force || mode == ForceMode.Impulse) force = force / mass;
-			if (mode == ForceMode.Force || mode == ForceMode.Acceleration) force = force * Time.fixedDeltaTime;
-			velocity = velocity + force;
-		}
+		/// <summary>A force over one physics step on a body of mass 1.</summary>
+		public void AddForce (Vector3 force) { velocity = velocity + force * Time.fixedDeltaTime; }
 
 		internal void Step ()
 		{
-			if (isKinematic) return;
-			Vector3 d = velocity * Time.fixedDeltaTime;
-			if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) d.x = 0;
-			if ((constraints & RigidbodyConstraints.FreezePositionY) != 0) d.y = 0;
-			if ((constraints & RigidbodyConstraints.FreezePositionZ) != 0) d.z = 0;
-			transform.position = transform.position + d;
+			if (!isKinematic && constraints != RigidbodyConstraints.FreezeAll)
+				transform.position = transform.position + velocity * Time.fixedDeltaTime;
 		}
 	}
 
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 	}
 
 	public class BoxCollider : Collider
@@ -57,9 +45,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public static class Physics
@@ -93,7 +78,7 @@ namespace UnityEngine
 					}
 					if (near < 0 || near > far || near > best) continue;
 					best = near;
-					hitInfo = new RaycastHit { collider = box, distance = near, point = ray.origin + ray.direction * near };
+					hitInfo = new RaycastHit { collider = box };
 				}
 			}
 			return hitInfo.collider != null;

@@ -154,44 +154,29 @@ namespace UnityEngine
 				Debug.LogError ("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			var c = new Coroutine { owner = owner };
-			c.stack.Push (routine);
+			var c = new Coroutine { owner = owner, routine = routine };
 			coroutines.Add (c);
 			Step (c);
 			return c;
 		}
 
+		/// <summary>Not in the frame it yielded; after a WaitForSeconds, once that much scaled time passed.</summary>
 		static bool Ready (Coroutine c)
 		{
-			if (Time.frameCount <= c.waitFrame) return false;
-			if (c.waitingFor is WaitForSeconds) return Time.now >= c.resumeAt - Epsilon;
-			if (c.waitingFor is Coroutine other) return other.done;
-			return true;
+			return Time.frameCount > c.waitFrame && Time.now >= c.resumeAt - Epsilon;
 		}
 
 		static void Step (Coroutine c)
 		{
-			while (c.stack.Count > 0) {
-				IEnumerator top = c.stack.Peek ();
-				bool more;
-				try {
-					more = top.MoveNext ();
-				} catch (Exception e) {
-					Debug.LogException (e);
-					more = false;
-					c.stack.Clear ();
-				}
-				if (!more) {
-					if (c.stack.Count > 0) c.stack.Pop ();
-					continue;
-				}
-				if (top.Current is IEnumerator nested) { c.stack.Push (nested); continue; }
-				c.waitingFor = top.Current;
-				c.waitFrame = Time.frameCount;
-				if (top.Current is WaitForSeconds w) c.resumeAt = Time.now + w.seconds;
-				return;
+			try {
+				c.done = !c.routine.MoveNext ();
+			} catch (Exception e) {
+				Debug.LogException (e);
+				c.done = true;
 			}
-			c.done = true;
+			if (c.done) return;
+			c.waitFrame = Time.frameCount;
+			c.resumeAt = Time.now + (c.routine.Current is WaitForSeconds w ? w.seconds : 0);
 		}
 
 		internal static void StopInactiveCoroutines ()

@@ -13,10 +13,10 @@ namespace UnityEngine
 		public static float time { get { return (float)now; } }
 		public static float timeScale = 1f;
 		public static float fixedDeltaTime = 0.02f;
-		public static int frameCount { get; internal set; }
+		internal static int frameCount;
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
+	public enum RuntimePlatform { OSXEditor = 0, WindowsEditor = 7, Android = 11 }
 
 	public static class Application
 	{
@@ -50,12 +50,11 @@ namespace UnityEngine
 		public static int width = 800, height = 480;
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, RightArrow = 275, LeftArrow = 276 }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum KeyCode { Escape = 27, RightArrow = 275, LeftArrow = 276 }
+	public enum TouchPhase { Began, Moved, Ended, Canceled }
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}
@@ -112,7 +111,7 @@ namespace UnityEngine
 			if (File.Exists (file + ".png")) {
 				byte[] png = File.ReadAllBytes (file + ".png");
 				var texture = new Texture2D { name = name, width = BigEndian (png, 16), height = BigEndian (png, 20) };
-				if (systemTypeInstance == typeof (Sprite)) return new Sprite { name = name, texture = texture };
+				if (systemTypeInstance == typeof (Sprite)) return new Sprite { name = name };
 				if (systemTypeInstance.IsAssignableFrom (typeof (Texture2D))) return texture;
 			}
 			if (File.Exists (file + ".wav") && systemTypeInstance.IsAssignableFrom (typeof (AudioClip))) return new AudioClip { name = name };
@@ -140,8 +139,7 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal readonly Stack<System.Collections.IEnumerator> stack = new Stack<System.Collections.IEnumerator> ();
-		internal object waitingFor;
+		internal System.Collections.IEnumerator routine;
 		internal double resumeAt;
 		internal int waitFrame;
 		internal bool done;
