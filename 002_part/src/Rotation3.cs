@@ -49,9 +49,8 @@ public class Rotation3 : MonoBehaviour
 
         // Drawn 5 units larger than the texture; height uses getX so the wheel stays square.
         steeringRect = new Rect(stx, sty, Utils.getX(texture_steering.width+5), Utils.getX(texture_steering.height+5));
-        // Touch zone starts at x = 0 even though the wheel sits at x = 280, so it spans from the
-        // left edge.
-        steeringRect2 = new Rect(0, sty - 30, Utils.getX(texture_steering.width + 6), Utils.getY(texture_steering.height + 100));
+        // Touch zone starts where the wheel is drawn and is taller than it.
+        steeringRect2 = new Rect(stx, sty - 30, Utils.getX(texture_steering.width + 6), Utils.getY(texture_steering.height + 100));
         Platform = (int)Application.platform;
     }
 
