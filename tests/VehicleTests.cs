@@ -53,6 +53,33 @@ public class VehicleTests : Scene
 		Input.SetTouches ();
 		Player.Run (0.2f);
 		Assert.Equal (0f, wheel.steer);
+
+		// Each wheel is grabbed where it is drawn, and lets go when its own finger lifts, though another
+		// finger lifted first and a third stays down.
+		foreach (bool inner in new[] { false, true }) {
+			GameObject bus = Vehicle ("bus" + inner);
+			bus.GetComponent<Rotation> ().enabled = !inner;
+			bus.AddComponent<Rotation3> ().enabled = inner;
+			CarController car = bus.GetComponent<CarController> ();
+			Player.Frame ();
+			float x = inner ? 346.5f : 84, y = inner ? 98.5f : 136;
+			Fingers (Finger (0, 700, 400, TouchPhase.Moved), Finger (1, x, y + 64, TouchPhase.Began));
+			Fingers (Finger (0, 700, 400, TouchPhase.Moved), Finger (1, x + 46, y + 44, TouchPhase.Moved));
+			Fingers (Finger (0, 700, 400, TouchPhase.Ended), Finger (1, x + 46, y + 44, TouchPhase.Moved));
+			Assert.Equal (4.7f, car.steer, 3);
+			Fingers (Finger (1, x + 46, y + 44, TouchPhase.Ended), Finger (2, 700, 400, TouchPhase.Began));
+			Input.SetTouches (Finger (2, 700, 400, TouchPhase.Moved));
+			Player.Run (0.2f);
+			Assert.Equal (0f, car.steer);
+		}
+	}
+
+	static Touch Finger (int id, float x, float y, TouchPhase phase) { return new Touch { fingerId = id, position = new Vector2 (x, y), phase = phase }; }
+
+	static void Fingers (params Touch[] touches)
+	{
+		Input.SetTouches (touches);
+		Player.Frame ();
 	}
 
 	[Fact]

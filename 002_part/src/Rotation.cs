@@ -116,9 +116,8 @@ public class Rotation : MonoBehaviour
                 if (phase == TouchPhase.Began && isInBounds(touch.position))
                 {
                     OnDown(touch.position);
-                    // Stores the touch index, not the finger id; if earlier touches lift, the
-                    // index can point at another finger.
-                    steeringTouchPoint = i;
+                    // The finger id stays with the finger while earlier touches lift.
+                    steeringTouchPoint = touch.fingerId;
                 }
                 // Moved outside the zone is ignored, so sliding off the wheel freezes the angle
                 // until the finger returns.
@@ -128,14 +127,14 @@ public class Rotation : MonoBehaviour
                 }
                 else if (phase == TouchPhase.Ended)
                 {
-                    if (i == steeringTouchPoint)
+                    if (touch.fingerId == steeringTouchPoint)
                     {
                         OnUp();
                     }
                 }
                 else if (phase == TouchPhase.Canceled)
                 {
-                    if (i == steeringTouchPoint)
+                    if (touch.fingerId == steeringTouchPoint)
                     {
                         OnUp();
                     }

@@ -107,9 +107,8 @@ public class Rotation3 : MonoBehaviour
                 if (phase == TouchPhase.Began && isInBounds(touch.position))
                 {
                     OnDown(touch.position);
-                    // Touch index, not finger id; it can point at another finger after earlier
-                    // touches lift.
-                    steeringTouchPoint = i;
+                    // The finger id stays with the finger while earlier touches lift.
+                    steeringTouchPoint = touch.fingerId;
                 }
                 if (phase == TouchPhase.Moved && isInBounds(touch.position))
                 {
@@ -117,14 +116,14 @@ public class Rotation3 : MonoBehaviour
                 }
                 else if (phase == TouchPhase.Ended)
                 {
-                    if (i == steeringTouchPoint)
+                    if (touch.fingerId == steeringTouchPoint)
                     {
                         OnUp();
                     }
                 }
                 else if (phase == TouchPhase.Canceled)
                 {
-                    if (i == steeringTouchPoint)
+                    if (touch.fingerId == steeringTouchPoint)
                     {
                         OnUp();
                     }

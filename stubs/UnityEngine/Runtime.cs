@@ -55,6 +55,7 @@ namespace UnityEngine
 
 	public struct Touch
 	{
+		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}
