@@ -121,15 +121,15 @@ public class CombatTests : Scene
 
 		Load (8);
 		GameObject shooter1 = Go ("guard1", tag: "shooter1"), shooter2 = Go ("guard2", tag: "shooter2");
-		// Each tower is several pieces of one name, each down on its first hit; they share v.
-		FireBall[] pieces = new FireBall[9];
-		for (int piece = 1; piece <= 8; piece++) pieces[piece] = Target (piece <= 4 ? "tower4" : "toweer5");
+		// The towers share v: tower4 falls with its guard at the fourth hit, toweer5 at the eighth.
+		FireBall tower4 = Target ("tower4"), toweer5 = Target ("toweer5");
 		Player.Frame ();
-		for (int piece = 1; piece <= 8; piece++) {
-			Hit (pieces[piece], Col ("ball", "fuel5"));
-			Assert.False (pieces[piece].gameObject.activeSelf);
-			Assert.Equal (piece < 4, shooter1.activeSelf);
-			Assert.Equal (piece < 8, shooter2.activeSelf);
+		for (int hit = 1; hit <= 8; hit++) {
+			Hit (hit <= 4 ? tower4 : toweer5, Col ("ball", "fuel5"));
+			Assert.Equal (hit < 4, tower4.gameObject.activeSelf);
+			Assert.Equal (hit < 4, shooter1.activeSelf);
+			Assert.Equal (hit < 8, toweer5.gameObject.activeSelf);
+			Assert.Equal (hit < 8, shooter2.activeSelf);
 		}
 
 		FireBall guard = Target ("soldier", "shooter2");

@@ -52,10 +52,10 @@ public class FireBall : MonoBehaviour {
 				flames[2].SetActive(false);
 			}
 			
-			// On levels other than 5 and 7, any target that isn't a tank or helicopter dies on the
-			// first hit, and the fireball goes with it.
+			// On levels other than 5 and 7, any target that isn't a tank, helicopter or tower dies on
+			// the first hit, and the fireball goes with it.
 			if(Application.loadedLevel!=7 && Application.loadedLevel!=5 && transform.name!="tank" && transform.name!="tank1" 
-			   && transform.name!="helinew" && transform.name!="ArmyHeli")
+			   && transform.name!="helinew" && transform.name!="ArmyHeli" && transform.name!="tower4" && transform.name!="toweer5")
 			{
 				gameObject.SetActive(false);
 				colision.gameObject.SetActive(false);
