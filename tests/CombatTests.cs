@@ -87,15 +87,11 @@ public class CombatTests : Scene
 		Assert.Equal (6, FireBall.i);
 
 		Load (5);
-		FireBall barrel = Target ("barrel1");
+		FireBall barrel = Target ("barrel1"), tank = Target ("tank");
 		Assert.Equal (20, Hits (barrel, 20));
 		Assert.True (barrel.gameObject.activeSelf);
-		FireBall.i = 4;
-		FireBall tank = Target ("tank");
-		Hit (tank, Col ("ball", "fuel5"));
-		Assert.True (tank.gameObject.activeSelf);
-		Hit (tank, Col ("ball", "fuel5"));
-		Assert.False (tank.gameObject.activeSelf);
+		// The score is past 6 already; the tank still goes down on its own sixth hit.
+		Assert.Equal (6, Hits (tank, 10));
 
 		foreach (int level in new[] { 6, 9 }) {
 			Load (level);

@@ -112,6 +112,7 @@ public class FireBall : MonoBehaviour {
 			if(Application.loadedLevel==5 && transform.name=="tank")
 			{
 				i=i+1;
+				b=b+1;
 				Handheld.Vibrate();
 				if(id==0)
 				{
@@ -126,9 +127,8 @@ public class FireBall : MonoBehaviour {
 					flames[2].SetActive(false);
 				}
 				
-				// On level 5, the tank goes away only when the total score i equals exactly 6, not
-				// after a number of tank hits. If i skips past 6, it stays.
-				if(i==6)
+				// On level 5 the tank goes away on its own sixth hit, whatever the other targets scored.
+				if(b==6)
 				{
 					gameObject.SetActive(false);
 					colision.gameObject.SetActive(false);
