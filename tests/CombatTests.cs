@@ -251,6 +251,8 @@ public class CombatTests : Scene
 		Assert.False (bar.controls[0].activeSelf);
 		Player.Run (2f);
 		Assert.True (dialogs.failed.activeSelf);
+		// Once empty, the bar drains no further.
+		Assert.True (bar.health.transform.localScale.x > -0.001f);
 	}
 
 	[Fact]

@@ -17,8 +17,7 @@ public class health_bar : MonoBehaviour
 		// Drains 0.00035 per frame, so a full scale of 1 empties after about 2857 frames.
 		health.transform.localScale =  new Vector3(health.transform.localScale.x-0.00035f,health.transform.localScale.y,health.transform.localScale.z);
 
-		// Stays true every later frame until timeScale stops the coroutine waits, so fail may be
-		// started repeatedly.
+		// fail turns this script off, so it starts once and the bar drains no further.
 		if (health.transform.localScale.x <= 0) 
 		{
 			GameObject.FindWithTag ("MainCamera").GetComponent<AudioSource>().enabled=false;
@@ -28,6 +27,7 @@ public class health_bar : MonoBehaviour
 	
 	IEnumerator fail()
 	{
+		enabled = false;
 		for(int i = 0 ; i <= controls.Length-1 ; i++)
 		{
 			controls[i].SetActive(false);
