@@ -26,6 +26,7 @@ public class CombatTests : Scene
 		fire.bulletPrefab = Go ("fireball", false).AddComponent<Rigidbody> ();
 		Player.Frame ();
 
+		Input.mousePosition = new Vector3 (100, 50, 0);
 		fire.fire_ftn ();
 		Assert.True (dragon.animation.IsPlaying ("flybreathfire"));
 		Player.Run (0.58f);
@@ -33,6 +34,8 @@ public class CombatTests : Scene
 		Player.Run (0.04f);
 		GameObject ball = GameObject.Find ("fireball(Clone)");
 		Assert.False (fire.bulletPrefab.gameObject.activeSelf);
+		// The shot itself faces the aim point, which the camera puts at (100, 0, 50).
+		Assert.True (Vector3.Dot (ball.transform.forward, new Vector3 (100, 0, 50).normalized) > 0.99f);
 		Player.Run (0.5f);
 		Assert.True (ball.transform.position.x > 9 && Mathf.Abs (ball.transform.position.z) < 0.01f);
 		fire.fire_ftn ();

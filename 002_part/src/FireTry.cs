@@ -115,7 +115,7 @@ public AudioClip FireAudio;
 		Rigidbody bPrefab = Instantiate(bulletPrefab , target.transform.position , target.transform.rotation) as Rigidbody;
 		bPrefab.velocity = transform.forward * attackSpeed * Time.fixedDeltaTime;
 		
-		bulletPrefab.transform.LookAt(position2);
+		bPrefab.transform.LookAt(position2);
 		
 		
 		cooldown = Time.time + attackSpeed;
