@@ -42,8 +42,7 @@ public class Detection3 : MonoBehaviour {
 				health_bar.transform.localScale=new Vector3((health_bar.transform.localScale.x-0.00009f),health_bar.transform.localScale.y,health_bar.transform.localScale.z);
 			}
 		
-			// Nothing stops this from running again on later frames, so fail can be started more
-			// than once while x stays at or below zero.
+			// fail turns this script off, so these checks start it only once.
 			if(health_bar.transform.localScale.x<=0)
 			{
 				health_bar.SetActive(false);
@@ -112,6 +111,7 @@ public class Detection3 : MonoBehaviour {
 	/// </summary>
 	IEnumerator fail()
 	{
+		enabled=false;
 		for (int i=0; i <= controls.Length - 1; i++) {
 			controls [i].SetActive (false);
 		}
