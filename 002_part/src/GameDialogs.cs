@@ -222,8 +222,8 @@ public class GameDialogs : MonoBehaviour {
         }
         joy_stick.SetActive(a);
         
-        // Health is toggled only on levels 7 to 9, while Play also shows it on level 6.
-        if (Application.loadedLevel == 7 || Application.loadedLevel == 8 || Application.loadedLevel == 9 )
+        // Health is toggled on levels 6 to 9, where Play shows it.
+        if (Application.loadedLevel == 6 || Application.loadedLevel == 7 || Application.loadedLevel == 8 || Application.loadedLevel == 9 )
         {
             health.SetActive(a);
         }
