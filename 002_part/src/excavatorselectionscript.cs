@@ -65,9 +65,11 @@ public class excavatorselectionscript : MonoBehaviour
 			if(PlayerPrefs.GetInt("redtruckstatus")==0)
 			{
 				
-				// buy is never hidden when the red truck is already owned, so it stays visible
-				// after a purchase until truck 1 is shown.
 				buy.SetActive(true);
+			}
+			else
+			{
+				buy.SetActive(false);
 			}
 			
 
