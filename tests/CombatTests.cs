@@ -315,7 +315,7 @@ public class CombatTests : Scene
 		impact.transform.position = new Vector3 (5, 6, 7);
 		Player.Frame ();
 		Hit (impact, Col ("land", "ground"));
-		Assert.True (impact.falmes_pref.activeSelf);
+		Assert.False (impact.falmes_pref.activeSelf);
 		Assert.Equal (new Vector3 (5, 6, 7), impact.falmes_pref.transform.position);
 		GameObject clone = GameObject.Find ("flames(Clone)");
 		Player.Run (2.28f);

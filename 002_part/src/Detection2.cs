@@ -23,11 +23,12 @@ public int i;
 	
 		if(col.collider.tag== "Finish" || col.collider.tag=="ground" ||col.gameObject.name=="tank" || col.gameObject.name=="tank1" ||col.gameObject.name=="helinew" || col.gameObject.name=="ArmyHeli")
 		{
-			// The template itself is moved and activated as well, and it is not destroyed; only
-			// the clone is removed, after 2.3 seconds.
+			// The template is activated only for the copy to start active; the clone is removed
+			// after 2.3 seconds.
 			falmes_pref.gameObject.transform.position = transform.position;
 			falmes_pref.gameObject.SetActive(true);
 			bPrefab = Instantiate(falmes_pref,transform.position, transform.rotation)as GameObject;
+			falmes_pref.gameObject.SetActive(false);
 			Destroy (bPrefab,2.30f);
 		}
 
