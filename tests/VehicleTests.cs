@@ -14,11 +14,7 @@ public class VehicleTests : Scene
 		return v;
 	}
 
-	static void Touch (float x, float y, TouchPhase phase)
-	{
-		Input.SetTouches (new Touch { position = new Vector2 (x, y), phase = phase });
-		Player.Frame ();
-	}
+	static void Touch (float x, float y, TouchPhase phase) { Fingers (Finger (0, x, y, phase)); }
 
 	[Fact]
 	public void SteeringWheelTurnsClampsAndSpringsBack ()
