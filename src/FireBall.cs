@@ -36,7 +36,6 @@ public class FireBall : MonoBehaviour {
 		
 		if(colision.collider.tag=="fuel5")
 		{ 
-			GameObject obj=colision.collider.gameObject;
 			// id is the dragon choice read from PlayerPrefs. Only values 0 to 2 pick a flame
 			// effect to hide.
 			if(id==0)

@@ -44,8 +44,8 @@ public class GameDialogs : MonoBehaviour {
         btn_Paused.SetActive(false);
         CAMERA.SetActive(false);
         joy_stick.SetActive(false);
-        levelcomplete = (AudioClip)Resources.Load<AudioClip>("complete");
-        levelfail = (AudioClip)Resources.Load<AudioClip>("fail");
+        levelcomplete = Resources.Load<AudioClip>("complete");
+        levelfail = Resources.Load<AudioClip>("fail");
         
     }
    
@@ -142,7 +142,7 @@ public class GameDialogs : MonoBehaviour {
             award5();
         }
 
-        UnityEngine.Debug.Log(PlayerPrefs.GetInt("PocketMoney"));
+        Debug.Log(PlayerPrefs.GetInt("PocketMoney"));
         GetComponent<TimeController>().timerecorded11();
       
     }

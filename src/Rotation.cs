@@ -64,7 +64,6 @@ public class Rotation : MonoBehaviour
     void Update()
     {
 		if( ! isPaused ){
-        Ray ray;
         int numberOfTouches = Input.touchCount;
 
         // Keys and mouse are read only in the editor; every other platform uses touches.

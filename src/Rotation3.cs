@@ -57,7 +57,6 @@ public class Rotation3 : MonoBehaviour
     void Update()
     {
 		if( ! isPaused ){
-        Ray ray;
         int numberOfTouches = Input.touchCount;
 
         // Editor uses keys and mouse; other platforms use touches.

@@ -88,7 +88,7 @@ public class TimeController : MonoBehaviour {
 			// Elapsed time is limit minus remaining: limit 60 with 42.3 left gives 60 - 42 = 18
 			// sec.
 			count=timeToCompleteLevels[Application.loadedLevel]-(int)timeToCompleteLevel;
-			timeRecorded1.text="Time recorded ="+count+ " sec ".ToString();
+			timeRecorded1.text="Time recorded ="+count+ " sec ";
 		}
 	}
 

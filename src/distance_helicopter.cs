@@ -66,7 +66,6 @@ public class distance_helicopter : MonoBehaviour {
 				// Build index 9 is survival mode, loaded by mode_selection.survival.
 				if (Application.loadedLevel!=9){
 				if (transform.gameObject.name=="helinew"&& distance <= 145 && d == false) {
-						float speed = this.speed * Time.deltaTime;
 						GameObject.Find ("helinew").GetComponent<TweenPosition> ().enabled=true;
 						Rigidbody rocketClon = Instantiate (bulletPrefab, start.transform.position, start.transform.rotation) as Rigidbody;
 						// Places the rocket 18 units along the line to the dragon; it is destroyed
@@ -111,7 +110,6 @@ if (Application.loadedLevel==9){
 				}
 				if (Application.loadedLevel!=9){
 				if (transform.gameObject.name=="ArmyHeli"&& Distanc5 <= 200 && c == false) {
-						float speed = this.speed * Time.deltaTime;
 						Rigidbody rocketClon2 = Instantiate (bulletPrefab, start2.transform.position, start2.transform.rotation) as Rigidbody;
 						rocketClon2.transform.position = Vector3.MoveTowards (start2.transform.position, target.transform.position, 23);
 						Destroy (rocketClon2.gameObject, 1);
@@ -124,7 +122,6 @@ if (Application.loadedLevel==9){
 		public void fire_hit(){
 	if (d == false) {
 		
-		float speed = this.speed * Time.deltaTime;
 		GameObject.Find ("helinew").GetComponent<TweenPosition> ().enabled=true;
 		Rigidbody rocketClon = Instantiate (bulletPrefab, start.transform.position, start.transform.rotation) as Rigidbody;
 		rocketClon.transform.position = Vector3.MoveTowards (start.transform.position, target.transform.position, 18);
@@ -145,7 +142,6 @@ if (Application.loadedLevel==9){
 public void fire_hit2(){
 	if (c == false) {
 
-					float speed = this.speed * Time.deltaTime;
 					Rigidbody rocketClon = Instantiate (bulletPrefab, start2.transform.position, start2.transform.rotation) as Rigidbody;
 					rocketClon.transform.position = Vector3.MoveTowards (start2.transform.position, target.transform.position, 23);
 					Destroy (rocketClon.gameObject, 1);

@@ -7,7 +7,7 @@ public class fire_start : MonoBehaviour
 		void Start ()
 	{
         // ForceShoot is the launch speed along the spawn's forward axis.
-        initialVelocity = transform.forward * (float)ForceShoot;
+        initialVelocity = transform.forward * ForceShoot;
 		initialDirection = transform.forward;
 		initialPosition = transform.position;
 		rigidbody.velocity = initialVelocity;
