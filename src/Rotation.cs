@@ -249,7 +249,7 @@ public class Rotation : MonoBehaviour
         float xDiff = p2.x - p1.x;
         float yDiff = p2.y - p1.y;
         // Result is in degrees, in the range -180 to 180.
-        return Mathf.Atan2(yDiff, xDiff) * (180 / Mathf.PI);
+        return Mathf.Atan2(yDiff, xDiff) * Mathf.Rad2Deg;
     }
 
     void OnGUI()

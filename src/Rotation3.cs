@@ -229,7 +229,7 @@ public class Rotation3 : MonoBehaviour
     {
         float xDiff = p2.x - p1.x;
         float yDiff = p2.y - p1.y;
-        return Mathf.Atan2(yDiff, xDiff) * (180 / Mathf.PI);
+        return Mathf.Atan2(yDiff, xDiff) * Mathf.Rad2Deg;
     }
 
     void OnGUI()

@@ -124,6 +124,7 @@ namespace UnityEngine
 	{
 		public const float PI = (float)Math.PI;
 		public const float Deg2Rad = PI / 180f;
+		public const float Rad2Deg = 180f / PI;
 		public static float Abs (float f) { return Math.Abs (f); }
 		public static float Atan2 (float y, float x) { return (float)Math.Atan2 (y, x); }
 		public static float Clamp01 (float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
