@@ -22,13 +22,13 @@ public class Button : MonoBehaviour {
 	public GameObject healthB2 ;
 	public GameObject fuel_btn2 ;
 
-	bool c ;
-	bool check1 ;
+	bool filling ;
+	bool filledShown ;
 
 
-	bool p ;
-	bool q ;
-	bool s ; 
+	bool draining ;
+	bool drainingToHalf ;
+	bool drainingRest ; 
 
 	// instructions 
 	public GameObject  controls ;
@@ -36,7 +36,7 @@ public class Button : MonoBehaviour {
 	public GameObject oil_particles ;
 	public GameObject truck_park ;
 	bool stop ;
-	 int i ;
+	 int stage ;
 	public Transform truck_pos;
 
 	// instructions 
@@ -53,12 +53,12 @@ public class Button : MonoBehaviour {
 	bool end;
 
 	// LEVEL 7
-	bool b ;
+	bool drainingToHalf2 ;
 	public GameObject pos2;
-	int v ;
-	bool d ;
-	bool stopm1;
-	bool one ;
+	int stage2 ;
+	bool drainingRest2 ;
+	bool stop2;
+	bool secondMoveDone ;
 	public GameObject truck_park3;
 
 	public GameObject earning ;
@@ -71,7 +71,7 @@ public class Button : MonoBehaviour {
 	/// Starting fill width for the refuel gauge; it grows by 0.001 per frame, so reaching 0.97
 	/// takes about 956 frames and depends on frame rate.
 	/// </summary>
-	float speed = 0.01425929f ;
+	float fillWidth = 0.01425929f ;
 	/// <summary>
 	/// Shared by every draining branch, so a second drain in the same level starts from where the
 	/// first stopped.
@@ -86,12 +86,12 @@ public class Button : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// Levels 3, 6 and 7 fill the gauge first; level 6 and 7 then reuse p, b and d to drain the
-		// second gauge.
+		// Levels 3, 6 and 7 fill the gauge first; level 6 and 7 then reuse draining, drainingToHalf2
+		// and drainingRest2 to drain the second gauge.
 		if (Application.loadedLevel == 3 || Application.loadedLevel == 6 || Application.loadedLevel == 7) {
-			if (c) {
-				speed = speed+0.001f ;
-				health.GetComponent<RectTransform>().transform.localScale = new Vector3(speed,1f,38.79047f);
+			if (filling) {
+				fillWidth = fillWidth+0.001f ;
+				health.GetComponent<RectTransform>().transform.localScale = new Vector3(fillWidth,1f,38.79047f);
 				Debug.Log(health.GetComponent<RectTransform>().transform.localScale.x);
 				if(health.GetComponent<RectTransform>().transform.localScale.x >= 0.97f) 
 				{
@@ -101,15 +101,15 @@ public class Button : MonoBehaviour {
 					fuel_btn.SetActive(false);
 
 					
-					c=false;
-					// c is cleared before starting the coroutine so it starts only once.
+					filling=false;
+					// filling is cleared before starting the coroutine so it starts only once.
 					StartCoroutine("continue1");
 				}
 			}
 		}
 
 		if (Application.loadedLevel == 4) {
-			if(p)
+			if(draining)
 			{
 				speed1 = speed1-0.001f;
 				
@@ -119,16 +119,16 @@ public class Button : MonoBehaviour {
 					helathMain.SetActive(false);
 					fuel_btn.SetActive(false);
 					
-					p =false;
+					draining =false;
 					
 					StartCoroutine("continue1");
 				}
 			}
 		}
-		// Level 5 drains in two stages: q stops at 0.55, then i becomes 1 so OnPress3 arms s to
-		// drain the rest down to 0.1.
+		// Level 5 drains in two stages: drainingToHalf stops at 0.55, then stage becomes 1 so OnPress3
+		// arms drainingRest to drain the rest down to 0.1.
 		if (Application.loadedLevel == 5) {
-			if(q)
+			if(drainingToHalf)
 			{
 				if(!stop)
 				{
@@ -139,19 +139,19 @@ public class Button : MonoBehaviour {
 				
 				if(health.GetComponent<RectTransform>().transform.localScale.x <= 0.55f) 
 				{
-					q =false;
+					drainingToHalf =false;
 					fuel_btn.SetActive(false);
 					stop =true;
-					// i is read by OnPress3 to pick the second stage; it is never reset, so a
-					// third press arms s again.
-					i++;
+					// stage is read by OnPress3 to pick the second stage; it is never reset, so a
+					// third press arms drainingRest again.
+					stage++;
 					StartCoroutine("Wait");
 				}
 			}
 		}
 		// 2nd Move 
 		
-		if(s)
+		if(drainingRest)
 		{
 			speed1 = speed1-0.001f;
 			
@@ -161,19 +161,19 @@ public class Button : MonoBehaviour {
 				helathMain.SetActive(false);
 				fuel_btn.SetActive(false);
 				
-				s =false;
+				drainingRest =false;
 				
 				StartCoroutine("continue1");
 			}
 		}
 
-		// In level 6, p both here and in the level 4 branch would act, but level 4 is a different
-		// scene so only this one runs.
+		// In level 6, draining both here and in the level 4 branch would act, but level 4 is a
+		// different scene so only this one runs.
 		if (Application.loadedLevel == 6) 
 		{
-			// p is shared with OnPress2 and OnPress4, so either button drains the second gauge in
-			// level 6.
-			if(p)
+			// draining is shared with OnPress2 and OnPress4, so either button drains the second gauge
+			// in level 6.
+			if(draining)
 			{
 				speed1 = speed1-0.001f;
 				
@@ -183,7 +183,7 @@ public class Button : MonoBehaviour {
 					healthMain2.SetActive(false);
 					fuel_btn2.SetActive(false);
 					
-					p =false;
+					draining =false;
 					
 					StartCoroutine("levelcomp");
 				}
@@ -194,11 +194,11 @@ public class Button : MonoBehaviour {
 		
 		
 		if (Application.loadedLevel == 7) {
-			// Level 7 mirrors level 5 on the second gauge: b stops at 0.55, v becomes 1, and
-			// OnPress5 then arms d.
-			if(b)
+			// Level 7 mirrors level 5 on the second gauge: drainingToHalf2 stops at 0.55, stage2
+			// becomes 1, and OnPress5 then arms drainingRest2.
+			if(drainingToHalf2)
 			{
-				if(!stopm1)
+				if(!stop2)
 				{
 					speed1 = speed1-0.0009f;
 				}
@@ -208,20 +208,20 @@ public class Button : MonoBehaviour {
 				if(healthB2.GetComponent<RectTransform>().transform.localScale.x <= 0.55f) 
 				{
 					fuel_btn2.SetActive(false);
-					v++;
+					stage2++;
 					
 					StartCoroutine("Wait1");
 					
-					// stopm1 freezes speed1 at the 0.55 point so the second stage continues from
+					// stop2 freezes speed1 at the 0.55 point so the second stage continues from
 					// there.
-					stopm1 =true;
-					b=false;
+					stop2 =true;
+					drainingToHalf2=false;
 				}
 			}
 		}
 		// 2nd Move 
 		
-		if(d)
+		if(drainingRest2)
 		{
 			speed1 = speed1-0.001f;
 			
@@ -231,7 +231,7 @@ public class Button : MonoBehaviour {
 				healthMain2.SetActive(false);
 				fuel_btn2.SetActive(false);
 				
-				d =false;
+				drainingRest2 =false;
 				
 				StartCoroutine("continue3");
 			}
@@ -255,25 +255,26 @@ public class Button : MonoBehaviour {
 	}
 	
 	public void OnPress(){
-		c = true;
+		filling = true;
 		GameObject.FindWithTag("MainCamera").SendMessageUpwards("ChangeTarget0");
 		oil_particles.SetActive(true);
 	}
 	public void OnPress2()
 	{
-		p = true;
+		draining = true;
 		GameObject.FindWithTag("MainCamera").SendMessageUpwards("ChangeTarget0");
 	}
 	public void OnPress3()
 	{
-		// Separate ifs: with i at 0 only q is set, since i changes only later in Update.
-		if(i==0)
+		// Separate ifs: with stage at 0 only drainingToHalf is set, since stage changes only later in
+		// Update.
+		if(stage==0)
 		{
-			q =true;
+			drainingToHalf =true;
 		}
-		if(i==1)
+		if(stage==1)
 		{
-			s= true;
+			drainingRest= true;
 		}
 		GameObject.FindWithTag("MainCamera").SendMessageUpwards("ChangeTarget0");
 		
@@ -282,18 +283,18 @@ public class Button : MonoBehaviour {
 	
 	public void OnPress4()
 	{
-		p =true;
+		draining =true;
 		GameObject.FindWithTag("MainCamera").SendMessageUpwards("ChangeTarget0");
 	}
 	public void OnPress5()
 	{
-		if(v==0)
+		if(stage2==0)
 		{
-			b =true;
+			drainingToHalf2 =true;
 		}
-		if(v==1)
+		if(stage2==1)
 		{
-			d =true;
+			drainingRest2 =true;
 		}
 		GameObject.FindWithTag("MainCamera").SendMessageUpwards("ChangeTarget0");
 	}
@@ -340,10 +341,10 @@ public class Button : MonoBehaviour {
 		}
 		if (Application.loadedLevel == 3) 
 		{
-			if(!check1)
+			if(!filledShown)
 			{
 				fuel_filled.SetActive(true);
-				check1 =true;
+				filledShown =true;
 				Debug.Log("if");
 			}
 
@@ -421,7 +422,7 @@ public class Button : MonoBehaviour {
 	{
 		
 		// For Second time 
-		if (!one) {
+		if (!secondMoveDone) {
 			yield return new WaitForSeconds (4f); 
 			GameObject.FindWithTag("truck_back").GetComponent<Rigidbody>().isKinematic=false;
 			GameObject.FindWithTag("truck").GetComponent<Rotation>().enabled=true;
@@ -439,7 +440,7 @@ public class Button : MonoBehaviour {
 			
 			
 			truck_park3.SetActive(true);
-			one =true;
+			secondMoveDone =true;
 			
 			position.SetActive(true);
 		}
