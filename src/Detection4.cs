@@ -21,9 +21,9 @@ public class Detection4 : MonoBehaviour {
 	public GameObject rod1;
 	public GameObject rod2;
 	
-	private bool parked=false;
-	private bool _parked=false;
-	private bool __parked=false;
+	private bool parked2=false;
+	private bool parked1=false;
+	private bool parked0=false;
 	private Camera cam;
 	private AudioClip crash;
 	public int lifeCount;
@@ -106,9 +106,9 @@ public class Detection4 : MonoBehaviour {
 	{
 		
 		Debug.Log(col.collider.name);
-		// Parking0 is guarded by __parked, which is never set, so this bay can fire again.
-		// Parking1 checks _parked, which Parking0 sets.
-		if(col.collider.name=="Parking0" && !__parked)
+		// Parking0 is guarded by parked0, which is never set, so this bay can fire again.
+		// Parking1 checks parked1, which Parking0 sets.
+		if(col.collider.name=="Parking0" && !parked0)
 		{
 			
 			
@@ -117,21 +117,21 @@ public class Detection4 : MonoBehaviour {
 			rigidbody.isKinematic = true;
 			transform.position=new Vector3(parkingRef0.transform.position.x,transform.position.y,parkingRef0.transform.position.z);
 			transform.rotation=parkingRef0.transform.rotation;
-			_parked=true;
+			parked1=true;
 			parking0.SetActive(true);
 			parking1.SetActive(true);
 			StartCoroutine("Delay0",3);
 			
 		}
 		
-		if(col.collider.name=="Parking1" && !_parked)
+		if(col.collider.name=="Parking1" && !parked1)
 		{
 			
 			
 			rigidbody.isKinematic = true;
 			transform.position=new Vector3(parkingRef1.transform.position.x,transform.position.y,parkingRef1.transform.position.z);
 			transform.rotation=parkingRef1.transform.rotation;
-			_parked=true;
+			parked1=true;
 			parking1.SetActive(true);
 			parking.SetActive(true);
 			StartCoroutine("Delay1",3);
@@ -139,13 +139,13 @@ public class Detection4 : MonoBehaviour {
 		}
 		
 		
-		if(col.collider.name=="Parking2" && !parked)
+		if(col.collider.name=="Parking2" && !parked2)
 		{
 			
 			rigidbody.isKinematic = true;
 			transform.position=new Vector3(parkingRef.transform.position.x,transform.position.y,parkingRef.transform.position.z);
 			transform.rotation=parkingRef.transform.rotation;
-			parked=true;
+			parked2=true;
 			parking.SetActive(true);
 			greenparking.SetActive(true);
 			StartCoroutine("Delay",3);
@@ -160,7 +160,7 @@ public class Detection4 : MonoBehaviour {
 			rigidbody.isKinematic = true;
 			transform.position=new Vector3(greenparkingRef.transform.position.x,transform.position.y,greenparkingRef.transform.position.z);
 			transform.rotation=greenparkingRef.transform.rotation;
-			parked=true;
+			parked2=true;
 			greenparking.SetActive(true);
 			StartCoroutine("Delaygreen",3);
 		}
