@@ -23,12 +23,12 @@ public class CAMERA_ANGLES : MonoBehaviour {
 	public GameObject inner_view;
 
 	public GameObject[] cars ;
-	int i ;
+	int nextView ;
 
 	bool check ;
 
 	void Start () {
-		i = 0;
+		nextView = 0;
 		// id picks the camera target for the fourth view: 0, 1 or 2; any other value sends
 		// nothing.
 		id = PlayerPrefs.GetInt ("dragon");
@@ -45,21 +45,21 @@ public class CAMERA_ANGLES : MonoBehaviour {
 			
 				GameObject.FindWithTag("MainCamera").SendMessageUpwards("view1");
 				view1 =false;
-				i++;
+				nextView++;
 			}
 			if(view2)
 			{
 			
 				GameObject.FindWithTag("MainCamera").SendMessageUpwards("view2");
 				view2 =false;
-			i++;
+			nextView++;
 						}
 			if(view3)
 			{
 			
 				GameObject.FindWithTag("MainCamera").SendMessageUpwards("view3");
 				view3 =false;
-			i++;
+			nextView++;
 						}
 			if(view4)
 			{
@@ -76,11 +76,11 @@ public class CAMERA_ANGLES : MonoBehaviour {
 					GameObject.FindWithTag("MainCamera").SendMessageUpwards("ChangeTarget1");
 				}
 				view4 =false;
-				// i steps 0 to 3 through the three fixed views and back to 0 after the target
-				// view, so each CAMERA call advances one view.
-				if(i==3)
+				// nextView steps 0 to 3 through the three fixed views and back to 0 after the
+				// target view, so each CAMERA call advances one view.
+				if(nextView==3)
 				{
-					i=0;
+					nextView=0;
 				}
 		}
 	}
@@ -90,20 +90,20 @@ public class CAMERA_ANGLES : MonoBehaviour {
     /// </summary>
     public void CAMERA()
 	{
-		Debug.Log (i);
-		if (i == 0) {				
+		Debug.Log (nextView);
+		if (nextView == 0) {				
 						view1 = true;
 				}
 
-		if (i == 1) {				
+		if (nextView == 1) {				
 			view2 = true;
 		}
 
-		if (i == 2) {				
+		if (nextView == 2) {				
 			view3 = true;
 		}
 
-		if (i == 3) {				
+		if (nextView == 3) {				
 			view4 = true;
 		}
 

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Snaps the crane to parkingRef on "Parking" and back to mainref on "Back_Parking". p and q
-/// alternate, so each trigger fires once before the other one re-arms it.
+/// Snaps the crane to parkingRef on "Parking" and back to mainref on "Back_Parking". parked and
+/// backParked alternate, so each trigger fires once before the other one re-arms it.
 /// </summary>
 public class CraneParking : MonoBehaviour {
 	RaycastHit hit;
@@ -16,13 +16,13 @@ public class CraneParking : MonoBehaviour {
 	public GameObject Craneplayer;
 	public GameObject Mainpositionplayer;
 	SmoothFollow smoothFollowScript;
-	bool p;
-	bool  q;
-	int i;
+	bool parked;
+	bool  backParked;
+	int trips;
 	public bool end;	
 	// Use this for initialization
 	void Start () {
-		i=0;
+		trips=0;
 	
 	}
 	
@@ -31,9 +31,9 @@ public class CraneParking : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider col)
 	{
-			// p starts false, so the first Parking hit is accepted; q also starts false, so
-			// Back_Parking is accepted even before any Parking hit.
-			if(col.collider.name=="Parking" && p==false){
+			// parked starts false, so the first Parking hit is accepted; backParked also starts
+			// false, so Back_Parking is accepted even before any Parking hit.
+			if(col.collider.name=="Parking" && parked==false){
 			
 			// The parking trigger is switched off so it cannot fire again.
 			col.collider.gameObject.SetActive(false);
@@ -51,11 +51,11 @@ public class CraneParking : MonoBehaviour {
 			GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar");
 			 Craneplayer.SetActive(true);
 				
-			p=true;
-			q=false;
+			parked=true;
+			backParked=false;
 			
 			}
-		 if(col.collider.name=="Back_Parking" && q==false)
+		 if(col.collider.name=="Back_Parking" && backParked==false)
 			{
 				
 				
@@ -72,10 +72,10 @@ public class CraneParking : MonoBehaviour {
 				
 			GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar");
 			 Mainpositionplayer.SetActive(true);
-				q=true;
-				p=false;
-				// i counts completed return trips and is not read anywhere in this class.
-				i++;
+				backParked=true;
+				parked=false;
+				// trips counts completed return trips and is not read anywhere in this class.
+				trips++;
 				
 			
 			}

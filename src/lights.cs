@@ -4,7 +4,7 @@ public class lights : MonoBehaviour
 {
 	public int i = 0;
 	public GameObject light;
-	private bool p,q;
+	private bool turnOn,turnOff;
 	
 	void Start ()
 	{
@@ -13,20 +13,20 @@ public class lights : MonoBehaviour
 
 	void Update ()
 	{
-		if (p) 
+		if (turnOn) 
 		{
 				light.SetActive(true);
 				i++;
-				p=false;
+				turnOn=false;
 		}
-		if(q)
+		if(turnOff)
 				{
 						light.SetActive(false);
 						if(i==1)
 						{
 								i=0;
 						}
-				q=false;
+				turnOff=false;
 
 
 				}
@@ -39,11 +39,11 @@ public class lights : MonoBehaviour
 	{
 				if (i == 0) 
 				{
-						p=true;
+						turnOn=true;
 				}
 				if(i==1)
 				{
-						q=true;
+						turnOff=true;
 				}
 	}
 	
