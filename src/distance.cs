@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class distance : MonoBehaviour {
-	float distnce1;
+	float dragonDistance;
 	public	GameObject target;
 	public GameObject guard1;
 	public Rigidbody bulletPrefab;
@@ -35,10 +35,10 @@ public class distance : MonoBehaviour {
 	void Update () {
 
 					
-				distnce1 = Vector3.Distance (transform.position, target.transform.position);
+				dragonDistance = Vector3.Distance (transform.position, target.transform.position);
 		
 		// At exactly 161 both branches run, so idle wins over shoot at that distance.
-		if (distnce1<=161)
+		if (dragonDistance<=161)
 		{
 
 
@@ -52,7 +52,7 @@ public class distance : MonoBehaviour {
 						check=true;
               
 				}
-				if ( distnce1 >= 161)
+				if ( dragonDistance >= 161)
 				{
 				
 						guard1.GetComponent<Animation>().Play("idle");

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class distance2 : MonoBehaviour {
-	float distnce3;
+	float dragonDistance;
 	
 	public	GameObject target;
 	public GameObject guard1;
@@ -34,14 +34,14 @@ public class distance2 : MonoBehaviour {
 
  
 	
-		distnce3 = Vector3.Distance (transform.position, target.transform.position);
+		dragonDistance = Vector3.Distance (transform.position, target.transform.position);
 		
 
 		
 
 		
 		// At exactly 150 both branches run and the walk branch ends up in effect.
-		if (distnce3<=150)
+		if (dragonDistance<=150)
 		{
 			Quaternion rotation = Quaternion.LookRotation(target.transform.position - transform.position);
 			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 6);
@@ -51,7 +51,7 @@ public class distance2 : MonoBehaviour {
 			// Static flag, shared by all guards of this class.
 			check1=true;	          
 		}
-		if ( distnce3 >= 150)
+		if ( dragonDistance >= 150)
 		{
 				
 			guard1.GetComponent<Animation>().Play ("walk");

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class distance3 : MonoBehaviour {
-	float distnce4;
+	float dragonDistance;
 	
 	public	GameObject target;
 	public GameObject guard1;
@@ -36,14 +36,14 @@ public class distance3 : MonoBehaviour {
 		
 		
 		
-		distnce4 = Vector3.Distance (transform.position, target.transform.position);
+		dragonDistance = Vector3.Distance (transform.position, target.transform.position);
 		
 		
 		
 		
 		
 		// At exactly 150 both branches run, so walking and path motion win.
-		if (distnce4<=150)
+		if (dragonDistance<=150)
 		{
 			Quaternion rotation = Quaternion.LookRotation(target.transform.position - transform.position);
 			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 6);
@@ -52,7 +52,7 @@ public class distance3 : MonoBehaviour {
 			guard1.GetComponent<Animation>().Play("shoot");
 			check3=true;	          
 		}
-		if ( distnce4 >= 150)
+		if ( dragonDistance >= 150)
 		{
 			
 			guard1.GetComponent<Animation>().Play ("walk");

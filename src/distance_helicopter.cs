@@ -3,7 +3,7 @@ using System.Collections;
 
 public class distance_helicopter : MonoBehaviour {
 	private float distance;
-	private float Distanc5;
+	private float armyHeliDistance;
 	public GameObject[] dragons;
 	/// <summary>
 	/// Static, so shared by every instance: while d is true no helinew rocket is fired. A resume
@@ -56,8 +56,8 @@ public class distance_helicopter : MonoBehaviour {
 
 				}}
 				if (transform.gameObject.name=="ArmyHeli") {
-				Distanc5 = Vector3.Distance (GameObject.Find ("ArmyHeli").transform.position, target.transform.position);
-				if (transform.gameObject.name=="ArmyHeli"&&Distanc5 <= 200) {
+				armyHeliDistance = Vector3.Distance (GameObject.Find ("ArmyHeli").transform.position, target.transform.position);
+				if (transform.gameObject.name=="ArmyHeli"&&armyHeliDistance <= 200) {
 						Quaternion rotation = Quaternion.LookRotation (target.transform.position - GameObject.Find ("ArmyHeli").transform.position);
 						GameObject.Find ("ArmyHeli").transform.rotation = Quaternion.Slerp (GameObject.Find ("ArmyHeli").transform.rotation, rotation, Time.deltaTime * 6.0f);
 						
@@ -97,7 +97,7 @@ public class distance_helicopter : MonoBehaviour {
 				
 
 if (Application.loadedLevel==9){
-				if (transform.gameObject.name=="ArmyHeli"&&Distanc5 <= 200) {
+				if (transform.gameObject.name=="ArmyHeli"&&armyHeliDistance <= 200) {
 						time2 -=Time.deltaTime;
 						Debug.Log(time2);
 						if (time2 <= 100.0f && time2>50){
@@ -109,7 +109,7 @@ if (Application.loadedLevel==9){
 				}
 				}
 				if (Application.loadedLevel!=9){
-				if (transform.gameObject.name=="ArmyHeli"&& Distanc5 <= 200 && c == false) {
+				if (transform.gameObject.name=="ArmyHeli"&& armyHeliDistance <= 200 && c == false) {
 						Rigidbody rocketClon2 = Instantiate (bulletPrefab, start2.transform.position, start2.transform.rotation) as Rigidbody;
 						rocketClon2.transform.position = Vector3.MoveTowards (start2.transform.position, target.transform.position, 23);
 						Destroy (rocketClon2.gameObject, 1);
