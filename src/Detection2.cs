@@ -8,7 +8,7 @@ public class Detection2 : MonoBehaviour {
 	public GameObject controls;
 public GameObject falmes_pref;
 public GameObject speed;
-GameObject bPrefab;
+GameObject flames;
 public int i;
 	// Use this for initialization
 	void Start () {
@@ -27,9 +27,9 @@ public int i;
 			// after 2.3 seconds.
 			falmes_pref.gameObject.transform.position = transform.position;
 			falmes_pref.gameObject.SetActive(true);
-			bPrefab = Instantiate(falmes_pref,transform.position, transform.rotation)as GameObject;
+			flames = Instantiate(falmes_pref,transform.position, transform.rotation)as GameObject;
 			falmes_pref.gameObject.SetActive(false);
-			Destroy (bPrefab,2.30f);
+			Destroy (flames,2.30f);
 		}
 
 		// Matches by object name, so renaming tank, tank1, helinew or ArmyHeli in the scene stops

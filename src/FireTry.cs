@@ -13,9 +13,9 @@ public AudioClip FireAudio;
 		public float attackSpeed = 1000f;
 		private float cooldown = 0f;
 		public GameObject[] dragons;
-		private Vector3 position2, position1;
+		private Vector3 aimPoint, aimScreenPoint;
 		
-		private bool one=false;
+		private bool locked=false;
 		
 		
 	public  GameObject target2;
@@ -41,7 +41,7 @@ public AudioClip FireAudio;
 	{
 		
 		
-		if(!one)
+		if(!locked)
 		{
 			
 
@@ -49,19 +49,19 @@ public AudioClip FireAudio;
 			
 			// The z value passed to ScreenToWorldPoint is the mouse y, so the depth of the aim
 			// point grows with screen height. The aim sits 50 pixels below the touch.
-			position1 = new Vector3((Input.mousePosition.x)
+			aimScreenPoint = new Vector3((Input.mousePosition.x)
 			                        ,(Input.mousePosition.y-50),
 			                        Input.mousePosition.y);
 			
-			position2=Camera.main.ScreenToWorldPoint(position1);
+			aimPoint=Camera.main.ScreenToWorldPoint(aimScreenPoint);
 			
 			StartCoroutine("resume");
-			target2.transform.position=position2;
+			target2.transform.position=aimPoint;
 			
 			Fire();
 	
 			
-			one=true;
+			locked=true;
 
 }
 	}	
@@ -76,7 +76,7 @@ public AudioClip FireAudio;
 	IEnumerator resume()
 	{
 		yield return new WaitForSeconds(5);
-		one=false;
+		locked=false;
 	}
 	
 	
@@ -112,15 +112,15 @@ public AudioClip FireAudio;
 		
 		audio.PlayOneShot(FireAudio);
 		
-		Rigidbody bPrefab = Instantiate(bulletPrefab , target.transform.position , target.transform.rotation) as Rigidbody;
-		bPrefab.velocity = transform.forward * attackSpeed * Time.fixedDeltaTime;
+		Rigidbody fireball = Instantiate(bulletPrefab , target.transform.position , target.transform.rotation) as Rigidbody;
+		fireball.velocity = transform.forward * attackSpeed * Time.fixedDeltaTime;
 		
-		bPrefab.transform.LookAt(position2);
+		fireball.transform.LookAt(aimPoint);
 		
 		
 		cooldown = Time.time + attackSpeed;
 		// Each fireball is destroyed after 5 s even if it hits nothing.
-		Destroy(bPrefab.gameObject,5);
+		Destroy(fireball.gameObject,5);
 		
 		fireOff();
 		StartCoroutine("again");
