@@ -34,7 +34,7 @@ public class Detection : MonoBehaviour {
 	bool park41;
 	bool park6;
 	Camera cam;	
-	bool h;
+	bool stationParked;
 	public GameObject[] new_signals;
 	public GameObject alert;
 	public GameObject fuel_btn;
@@ -51,8 +51,8 @@ public class Detection : MonoBehaviour {
 		
 		
 		// Casts along the object's local down axis, up to 20 units, every frame.
-		Vector3 fwd= transform.TransformDirection(Vector3.up);
-		if (Physics.Raycast (transform.position, -fwd, out hit, 20))
+		Vector3 up= transform.TransformDirection(Vector3.up);
+		if (Physics.Raycast (transform.position, -up, out hit, 20))
 			{
 			Debug.Log(hit.collider.name);
 			// Hitting Parking1 snaps the vehicle onto parkingRef's x and z, then shows the success
@@ -108,7 +108,7 @@ public class Detection : MonoBehaviour {
 			}
 		// The same level test is repeated on the inner line, so that check always passes.
 		if(Application.loadedLevel==4 || Application.loadedLevel==6){
-			if(col.collider.name=="Stationparking" && h==false){
+			if(col.collider.name=="Stationparking" && stationParked==false){
 				
 				Debug.Log("Staion Parking");
 				rigidbody.isKinematic=true;
@@ -129,7 +129,7 @@ public class Detection : MonoBehaviour {
 				GuiObjects.SetActive(false);
 				GameObject.FindWithTag("truck").GetComponent<Rotation>().enabled=false;
 				GameObject.FindWithTag("truck_back").GetComponent<Rigidbody>().isKinematic=true;
-				h=true;
+				stationParked=true;
 				
 			}
 		}

@@ -30,7 +30,7 @@ public class excavatormovement : MonoBehaviour
 	/// Indexed by scene number: scenes 0 to 2 need 0 scoops, later scenes 1; a scene index of 18 or
 	/// more throws.
 	/// </summary>
-	private int[] pictimeCal = { 0, 0, 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
+	private int[] picksPerLevel = { 0, 0, 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
 	private int Counter ;
 	private bool dumped;
 	void Start()
@@ -43,7 +43,7 @@ public class excavatormovement : MonoBehaviour
 
 		// With 0 required, Counter is already 1 at the first check, so the handover never happens
 		// in scenes 0 to 2.
-		howManyTimesPick = pictimeCal[Application.loadedLevel];
+		howManyTimesPick = picksPerLevel[Application.loadedLevel];
 
 
 		fillAgainTextMeshPos = fillAgainTextMesh.transform.localPosition;
