@@ -16,7 +16,7 @@ public class VehicleSelection : MonoBehaviour
 	public int count;
 	public TextMesh money;
 	public Image bar;
-	private  float money1;
+	private  float pocketMoney;
 
 
     void Start()
@@ -126,8 +126,8 @@ public class VehicleSelection : MonoBehaviour
 			
 			
 			// Money text is refreshed only when the shown model is owned or free.
-			money1=PlayerPrefs.GetInt("PocketMoney");
-			money.text = "Earned Money = $" + money1.ToString();
+			pocketMoney=PlayerPrefs.GetInt("PocketMoney");
+			money.text = "Earned Money = $" + pocketMoney.ToString();
 		}
 		                       
     
