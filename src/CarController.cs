@@ -18,9 +18,9 @@ public class CarController : MonoBehaviour {
 		rigidbody.velocity = transform.forward * enginePower;
 	}
 
-	public void Pause (bool a) {
-		paused = a;
-		if (a)
+	public void Pause (bool pause) {
+		paused = pause;
+		if (pause)
 			rigidbody.velocity = Vector3.zero;
 	}
 

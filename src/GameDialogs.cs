@@ -164,17 +164,17 @@ public class GameDialogs : MonoBehaviour {
     }
 
 	//-----------PAUSED------------
-	public void Dia_Paused (bool a) 
+	public void Dia_Paused (bool show) 
 	{
         // Changes neither Time.timeScale nor isGamePaused; Btn_Resume restores both when leaving
         // the pause.
-        if (a)
+        if (show)
         {
             AdsManager.showAdmobIntrestitial();
         }
-        paused.SetActive(a);
-        allBG.SetActive(a);
-        DisableVehControls(!a);
+        paused.SetActive(show);
+        allBG.SetActive(show);
+        DisableVehControls(!show);
 
 	}
 
@@ -209,25 +209,25 @@ public class GameDialogs : MonoBehaviour {
 	}
     //------------ENABLE&DISABLE Controles------------
 
-    public void DisableVehControls(bool a)
+    public void DisableVehControls(bool show)
     {
-        CAMERA.SetActive(a);
+        CAMERA.SetActive(show);
         if (Application.loadedLevel != 9)
         {
-            timebg.SetActive(a);
+            timebg.SetActive(show);
         }
         if (Application.loadedLevel != 9)
         {
-            hit_points.gameObject.SetActive(a);
+            hit_points.gameObject.SetActive(show);
         }
-        joy_stick.SetActive(a);
+        joy_stick.SetActive(show);
         
         // Health is toggled on levels 6 to 9, where Play shows it.
         if (Application.loadedLevel == 6 || Application.loadedLevel == 7 || Application.loadedLevel == 8 || Application.loadedLevel == 9 )
         {
-            health.SetActive(a);
+            health.SetActive(show);
         }
-        btn_Paused.SetActive(a);
+        btn_Paused.SetActive(show);
     }
 //----------Buttons-------
    
