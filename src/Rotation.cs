@@ -29,7 +29,7 @@ public class Rotation : MonoBehaviour
     private int Platform;
     RaycastHit hit;
     RaycastHit hit2;
-    private int steeringTouchPoint;
+    private int steeringFingerId;
 
     /// <summary>
     /// Receives the Pause message; while true, Update does no input handling and no spring-back.
@@ -116,7 +116,7 @@ public class Rotation : MonoBehaviour
                 {
                     OnDown(touch.position);
                     // The finger id stays with the finger while earlier touches lift.
-                    steeringTouchPoint = touch.fingerId;
+                    steeringFingerId = touch.fingerId;
                 }
                 // Moved outside the zone is ignored, so sliding off the wheel freezes the angle
                 // until the finger returns.
@@ -126,14 +126,14 @@ public class Rotation : MonoBehaviour
                 }
                 else if (phase == TouchPhase.Ended)
                 {
-                    if (touch.fingerId == steeringTouchPoint)
+                    if (touch.fingerId == steeringFingerId)
                     {
                         OnUp();
                     }
                 }
                 else if (phase == TouchPhase.Canceled)
                 {
-                    if (touch.fingerId == steeringTouchPoint)
+                    if (touch.fingerId == steeringFingerId)
                     {
                         OnUp();
                     }

@@ -29,7 +29,7 @@ public class Rotation3 : MonoBehaviour
     RaycastHit hit;
     RaycastHit hit2;
 
-    private int steeringTouchPoint;
+    private int steeringFingerId;
 
 	/// <summary>
 	/// Receives the Pause message; while true, Update ignores input and skips spring-back.
@@ -107,7 +107,7 @@ public class Rotation3 : MonoBehaviour
                 {
                     OnDown(touch.position);
                     // The finger id stays with the finger while earlier touches lift.
-                    steeringTouchPoint = touch.fingerId;
+                    steeringFingerId = touch.fingerId;
                 }
                 if (phase == TouchPhase.Moved && isInBounds(touch.position))
                 {
@@ -115,14 +115,14 @@ public class Rotation3 : MonoBehaviour
                 }
                 else if (phase == TouchPhase.Ended)
                 {
-                    if (touch.fingerId == steeringTouchPoint)
+                    if (touch.fingerId == steeringFingerId)
                     {
                         OnUp();
                     }
                 }
                 else if (phase == TouchPhase.Canceled)
                 {
-                    if (touch.fingerId == steeringTouchPoint)
+                    if (touch.fingerId == steeringFingerId)
                     {
                         OnUp();
                     }
