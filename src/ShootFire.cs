@@ -15,10 +15,8 @@ public partial class ShootFire : MonoBehaviour
 		// One push of 3000 along dir's forward axis, default force mode.
 		tr.rigidbody.AddForce(dir.transform.forward * 3000);
 
-		GameObject g = tr.gameObject;
-
 		// Removes the fireball time seconds after launch; Start sets 3.
-		Destroy (g, time);
+		Destroy (tr.gameObject, time);
 	}
 	public virtual void Main ()
 	{
